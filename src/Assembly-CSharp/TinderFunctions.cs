@@ -41,8 +41,9 @@ public class TinderFunctions : MonoBehaviour
       int score;
       int matchedAttributeCount=0;
       int attributeCount = 5;
-      for(int i=0;i<2;i++){
-        matchedAttributeCount++;
+      for(int i=0;i<userAttributes.Length;i++){
+        if (System.Array.IndexOf(potentialPartnerAttributes, userAttributes[i])>=0)
+          matchedAttributeCount++;
       }
       if (matchedAttributeCount>attributeCount){
         score=matchedAttributeCount*100;
