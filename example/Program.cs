@@ -11,16 +11,18 @@ using UnityEngine.UI;
 public static class Example
 {
     const float frameTime = 0.1f;
+    static string webURL;
 
     public static void Main(string[] args)
     {
-        Start();
+        Start(args.Length > 0 ? args[0] : "http://127.0.0.1:5080/lb/");
         string line;
         while (!Application.quit && (line = Console.ReadLine()) != null) Do(line);
     }
 
-    public static void Start()
+    public static void Start(string leaderboardURL)
     {
+        webURL = leaderboardURL;
         SceneManager.builders["Menu"] = MenuScene;
         SceneManager.builders["Game"] = GameScene;
         SceneManager.builders["SaveHighscore"] = SaveHighscoreScene;
@@ -164,12 +166,15 @@ public static class Example
         save.inputPlaceHolder = Label("Placeholder", o);
         save.inputText = Label("Name", o);
         list.anzeige = Label("List", o);
+        list.webURL = webURL;
         Click("Save", o, save.save);
     }
 
     static void HighscoreScene()
     {
-        Obj("Highscores").AddComponent<HighscoreScript>().anzeige = Label("List", null);
+        HighscoreScript list = Obj("Highscores").AddComponent<HighscoreScript>();
+        list.anzeige = Label("List", null);
+        list.webURL = webURL;
         ChangeScene change = Obj("ChangeScene").AddComponent<ChangeScene>();
         Click("Back", null, () => change.changeScene("Menu"));
     }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -10,10 +12,20 @@ using Xunit;
 // plays the example as the player does, and returns what it printed
 static class Player
 {
-    public static string Start(int soundbool = 0)
+    // the leaderboard is at leaderboardURL, or nowhere
+    public static string Start(string leaderboardURL = null)
     {
-        PlayerPrefs.SetInt("soundbool", soundbool);
-        return Capture(Example.Start);
+        PlayerPrefs.SetInt("soundbool", 0);
+        return Capture(() => Example.Start(leaderboardURL ?? "http://127.0.0.1:" + FreePort() + "/lb/"));
+    }
+
+    public static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     public static string Do(params string[] lines) => Capture(() => Array.ForEach(lines, Example.Do));

@@ -11,7 +11,7 @@ public class HighscoreScript : MonoBehaviour
 
     const string privateCode = "YOUR_PRIVATE_CODE";
     const string publicCode = "YOUR_PUBLIC_CODE";
-    const string webURL = "http://dreamlo.com/lb/";
+    public string webURL = "http://dreamlo.com/lb/";
 
     public Highscore[] highscoresList;
 
