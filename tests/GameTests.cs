@@ -59,6 +59,8 @@ public class GameTests
         Assert.Contains("ScoreText: Score: 1", scored);
         Assert.Contains("ComboText: Combo: 2x", scored);
         Assert.Contains("(sound) Score: play Good", scored);
+        // while the card swipes, the buttons neither score it again nor turn it back
+        Assert.DoesNotContain("(sound)", Player.Do(Player.Right(), Player.Wrong()));
         string next = Player.Do("wait 2");
         Assert.NotSame(first, Player.Card());
         Assert.Contains("CardName: " + Player.Card().firstName, next);

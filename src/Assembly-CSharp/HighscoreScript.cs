@@ -29,6 +29,7 @@ public class HighscoreScript : MonoBehaviour
         bool res = false;
         UnityWebRequest www = UnityWebRequest.Get(webURL + privateCode + "/add/" + UnityWebRequest.EscapeURL(username) + "/" + score.ToString());
         www.Send();
+        while (!www.isDone) { }
 
         if(string.IsNullOrEmpty(www.error))
         {

@@ -128,12 +128,14 @@ public class profileScript : MonoBehaviour
 
     public void swipeLeftAnimation()
     {
+        if (isInAnimationLeft || isInAnimationRight) return;
         Debug.Log("swipeLeft");
         isInAnimationLeft = true;
         scores.GetComponent<ScoreHandler>().clicked(myProfileGenerated, false);
     }
     public void swipeRightAnimation()
     {
+        if (isInAnimationLeft || isInAnimationRight) return;
         Debug.Log("swipeRight");
         isInAnimationRight = true;
         scores.GetComponent<ScoreHandler>().clicked(myProfileGenerated, true);

@@ -11,6 +11,7 @@ namespace UnityEngine.Networking
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         string url;
         public string error;
+        public bool isDone;
         public DownloadHandler downloadHandler = new DownloadHandler();
 
         public static UnityWebRequest Get(string uri) => new UnityWebRequest { url = uri };
@@ -28,6 +29,7 @@ namespace UnityEngine.Networking
             {
                 error = e.GetBaseException().Message;
             }
+            isDone = true;
             return new AsyncOperation();
         }
     }
