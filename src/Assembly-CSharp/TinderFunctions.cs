@@ -21,8 +21,6 @@ public class TinderFunctions : MonoBehaviour
     }
 
 
-    //5.1 Logik
-    //5.2 Eigene Methoden
     public int swipe(string direction)
     {
       int score;
