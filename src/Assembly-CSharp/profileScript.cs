@@ -88,7 +88,7 @@ public class profileScript : MonoBehaviour
             
             if (transform.localScale.x <= 1)
             {
-                float newScale = (float)transform.localScale.x + updateSpeedScale * Time.deltaTime;
+                float newScale = transform.localScale.x + updateSpeedScale * Time.deltaTime;
                 transform.localScale = new Vector3(newScale, newScale, newScale);
             }
             else
